@@ -37,9 +37,8 @@ public class Program
             {
                 Console.WriteLine("Could not find drawing sheet \"" + dSheet + "\" in part \"" + part.Leaf + "\"");
                 Thread.Sleep(10000);
-                // A missing sheet still returns exit code 0, so callers cannot tell it from a
-                // successful export; the pause keeps the notice visible.
-                return 0;
+                // The pause keeps the notice visible.
+                return 1;
             }
 
             drawingSheet.Open();
@@ -65,6 +64,7 @@ public class Program
         }
         catch (System.Exception ex)
         {
+            exitCode = 1;
             Snap.InfoWindow.WriteLine("///////////////////////////////////////////");
             Snap.InfoWindow.WriteLine("Message: " + ex.Message);
             Snap.InfoWindow.WriteLine("Exception: " + ex.GetType());
