@@ -15,7 +15,7 @@ public class Program
             // reports.
             string input = args[0];
             string output = args[1];
-            string dSheet = args[2];
+            string sheetName = args[2];
 
             Session theSession = Session.GetSession();
             theSession.Parts.LoadOptions.ComponentLoadMethod = NXOpen.LoadOptions.LoadMethod.AsSaved;
@@ -27,7 +27,7 @@ public class Program
             DrawingSheet drawingSheet = null;
             foreach (DrawingSheet ds in part.DrawingSheets)
             {
-                if (ds.Name == dSheet)
+                if (ds.Name == sheetName)
                 {
                     drawingSheet = ds;
                     break;
@@ -35,7 +35,7 @@ public class Program
             }
             if (drawingSheet == null)
             {
-                Console.WriteLine("Could not find drawing sheet \"" + dSheet + "\" in part \"" + part.Leaf + "\"");
+                Console.WriteLine("Could not find drawing sheet \"" + sheetName + "\" in part \"" + part.Leaf + "\"");
                 Thread.Sleep(10000);
                 // The pause keeps the notice visible.
                 return 1;
