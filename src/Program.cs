@@ -47,19 +47,18 @@ public class Program
             theSession.ApplicationSwitchImmediate("UG_APP_DRAFTING");
             part.Drafting.EnterDraftingApplication();
 
-            PrintPDFBuilder pdfBuilder1;
-            pdfBuilder1 = part.PlotManager.CreatePrintPdfbuilder();
+            PrintPDFBuilder pdfBuilder = part.PlotManager.CreatePrintPdfbuilder();
             try
             {
-                pdfBuilder1.Filename = output;
-                pdfBuilder1.SourceBuilder.SetSheets(new NXObject[] { drawingSheet });
-                pdfBuilder1.Commit();
+                pdfBuilder.Filename = output;
+                pdfBuilder.SourceBuilder.SetSheets(new NXObject[] { drawingSheet });
+                pdfBuilder.Commit();
             }
             finally
             {
                 // Destroy runs even when Commit throws, so the builder is released before the
                 // outer catch reports.
-                pdfBuilder1.Destroy();
+                pdfBuilder.Destroy();
             }
         }
         catch (System.Exception ex)
