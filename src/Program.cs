@@ -47,18 +47,19 @@ public class Program
             theSession.ApplicationSwitchImmediate("UG_APP_DRAFTING");
             part.Drafting.EnterDraftingApplication();
 
-            PrintPDFBuilder pdfBuilder = part.PlotManager.CreatePrintPdfbuilder();
+            PrintPDFBuilder pdfBuilder1;
+            pdfBuilder1 = part.PlotManager.CreatePrintPdfbuilder();
             try
             {
-                pdfBuilder.Filename = output;
-                pdfBuilder.SourceBuilder.SetSheets(new NXObject[] { drawingSheet });
-                pdfBuilder.Commit();
+                pdfBuilder1.Filename = output;
+                pdfBuilder1.SourceBuilder.SetSheets(new NXObject[] { drawingSheet });
+                pdfBuilder1.Commit();
             }
             finally
             {
                 // Destroy runs even when Commit throws, so the builder is released before the
                 // outer catch reports.
-                pdfBuilder.Destroy();
+                pdfBuilder1.Destroy();
             }
         }
         catch (System.Exception ex)
